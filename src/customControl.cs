@@ -134,6 +134,7 @@ public class customControl : MonoBehaviour
                 targetSteer = 0;
 
                 useNitro = 0;
+                myCar.UseNitro = false;
                 break;
             case "Camera":
                 raceCam.ChangeCamera();
