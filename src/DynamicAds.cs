@@ -174,7 +174,7 @@ public class DynamicAds : MonoBehaviour
 
         // Bounds are read after rescaling, so dividing by the scale keeps the collider matching
         // the mesh in local units.
-        boxCollider.size = new Vector3(meshRender.bounds.size.x / normalScale.x, 1, meshRender.bounds.size.y / normalScale.y);
+        boxCollider.size = new Vector3(meshRender.bounds.size.x / normalScale.x, 1, meshRender.bounds.size.y / normalScale.z);
     }
     
     private void AdvertIsAvailable()
@@ -289,6 +289,7 @@ public class DynamicAds : MonoBehaviour
                 nextHouseAdIncrement = 1;
                 slot = adSlotPrefix + nextHouseAdIncrement;
             }
+            PlayerPrefs.SetInt(AdPrefsPrefix + uniqueDynamicAdId, nextHouseAdIncrement);
             ReloadAdWithSlotId (adSlotPrefix+nextHouseAdIncrement);
         }
     }

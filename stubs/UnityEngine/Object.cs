@@ -80,10 +80,15 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Calls the named method, private ones too, on each component that has it.
+        /// Calls the named method, private ones too, on each component that has it; an inactive
+        /// object gets no message.
         /// </summary>
         public void SendMessage(string methodName)
         {
+            if (!active)
+            {
+                return;
+            }
             foreach (Component component in components.ToArray())
             {
                 Call(component, methodName);
