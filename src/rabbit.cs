@@ -29,6 +29,9 @@ public class rabbit : MonoBehaviour
     {
         if (alerted == false)
         {
+            actionTimer -= Time.deltaTime;
+            alertCheck -= Time.deltaTime;
+
             //Some logic timer elements
             if (actionTimer <= 0)
             {
@@ -51,8 +54,6 @@ public class rabbit : MonoBehaviour
                     // stays.
                     animation.clip = idle[Random.Range(0, idle.Length)];
                 }
-                // actionTimer and alertCheck are never lowered here, so these blocks run every
-                // frame once they reach zero.
                 actionTimer = 2;
             }
 
