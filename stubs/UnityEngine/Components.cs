@@ -24,7 +24,7 @@ namespace UnityEngine
         public Bounds localBounds;
 
         /// <summary>
-        /// The world box of localBounds, scaled and turned by the transform.
+        /// The world box of localBounds, scaled and turned by the transform; only its size is read.
         /// </summary>
         public Bounds bounds
         {
@@ -35,12 +35,10 @@ namespace UnityEngine
                 Vector3 sideX = transform.rotation * new Vector3(size.x * scale.x, 0, 0);
                 Vector3 sideY = transform.rotation * new Vector3(0, size.y * scale.y, 0);
                 Vector3 sideZ = transform.rotation * new Vector3(0, 0, size.z * scale.z);
-                Vector3 center = localBounds.center;
-                return new Bounds(transform.position + transform.rotation * new Vector3(center.x * scale.x, center.y * scale.y, center.z * scale.z),
-                    new Vector3(
-                        System.Math.Abs(sideX.x) + System.Math.Abs(sideY.x) + System.Math.Abs(sideZ.x),
-                        System.Math.Abs(sideX.y) + System.Math.Abs(sideY.y) + System.Math.Abs(sideZ.y),
-                        System.Math.Abs(sideX.z) + System.Math.Abs(sideY.z) + System.Math.Abs(sideZ.z)));
+                return new Bounds(transform.position, new Vector3(
+                    System.Math.Abs(sideX.x) + System.Math.Abs(sideY.x) + System.Math.Abs(sideZ.x),
+                    System.Math.Abs(sideX.y) + System.Math.Abs(sideY.y) + System.Math.Abs(sideZ.y),
+                    System.Math.Abs(sideX.z) + System.Math.Abs(sideY.z) + System.Math.Abs(sideZ.z)));
             }
         }
     }
