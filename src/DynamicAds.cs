@@ -161,8 +161,8 @@ public class DynamicAds : MonoBehaviour
 
         // At unit scale, a 200 pixel wide texture on a 1 unit mesh gives sizeX = 200 / (100 * 1) =
         // 2, one unit per 100 pixels.
-        float sizeX = (float)texture.width / ( 100.0f * meshRender.bounds.size.x);
-        float sizeY = (float)texture.height / (100.0f * meshRender.bounds.size.y);
+        float sizeX = texture.width / ( 100.0f * meshRender.bounds.size.x);
+        float sizeY = texture.height / (100.0f * meshRender.bounds.size.y);
 
         // The mesh's Y axis maps to local Z, so the height scale goes in the third component.
         Vector3 newScale = new Vector3(sizeX*scaleAd, 1, sizeY*scaleAd);
