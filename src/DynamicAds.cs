@@ -290,7 +290,7 @@ public class DynamicAds : MonoBehaviour
                 slot = adSlotPrefix + nextHouseAdIncrement;
             }
             PlayerPrefs.SetInt(AdPrefsPrefix + uniqueDynamicAdId, nextHouseAdIncrement);
-            ReloadAdWithSlotId (adSlotPrefix+nextHouseAdIncrement);
+            ReloadAdWithSlotId (slot);
         }
     }
 
