@@ -38,6 +38,7 @@ public class DynamicAds : MonoBehaviour
     private string slotIdReference;
     public bool canUseFallback = true;
     private int currentQueue = 0;
+    private int reloadDepth = 0;
 
     private string url = string.Empty;
 
@@ -121,8 +122,11 @@ public class DynamicAds : MonoBehaviour
     {
         // With an empty list nothing happens and the retry timer in Update simply fires again
         // later.
-        if (slotsList.Count > 0)
+        // Each nested reload moves on at least one slot, so once the depth reaches the list's size
+        // no slot in it can be shown and the retry timer takes over.
+        if (slotsList.Count > 0 && reloadDepth < slotsList.Count)
         {
+            reloadDepth++;
             // Wraps the index, so with 3 slots the sequence goes 1, 2, 0, 1.
             currentQueue = (currentQueue + 1) % slotsList.Count;
             slotIdReference = slotsList[currentQueue];
@@ -135,6 +139,7 @@ public class DynamicAds : MonoBehaviour
                 slotIdReference = slotsList[currentQueue];
             }
             ReloadAdWithSlotId(slotIdReference);
+            reloadDepth--;
         }
     }
 
@@ -314,13 +319,13 @@ public class DynamicAds : MonoBehaviour
         if (!exists && canUseFallback)
         {
             Debug.Log("Dynamic Ad: Unable to use desired ad slot. Using fallback slot.");
-            // refreshAdvert may load another slot, but the requested slot is still stored and
-            // checked afterwards.
-            refreshAdvert();
+            reloadAdvert();
         }
-
-        slotIdReference = slot;
-        AdvertIsAvailable();
+        else
+        {
+            slotIdReference = slot;
+            AdvertIsAvailable();
+        }
     }
 
     private void AddCloseButton()
