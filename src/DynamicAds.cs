@@ -228,6 +228,13 @@ public class DynamicAds : MonoBehaviour
         // Restored to normalScale in OnMouseUp.
         transform.localScale = largeScale;
 
+        // Logs and opens the URL on every press, including when the ad is hidden or only the
+        // default icon is showing.
+        GoogleAnalytics.Instance.LogEvent("House Ad Clicked", slotIdReference, url, 0);
+
+        Debug.Log("Advert URL: " + url);
+        AVHouseAdInterface.OpenHouseAdUrl(url, slotIdReference);
+
         if (loadedAd && meshRender.enabled)
         {
             if (isFullScreen)
@@ -235,13 +242,6 @@ public class DynamicAds : MonoBehaviour
                 Hide();
             }
         }
-
-        // Logs and opens the URL on every press, including when the ad is hidden or only the
-        // default icon is showing.
-        GoogleAnalytics.Instance.LogEvent("House Ad Clicked", slotIdReference, url, 0);
-
-        Debug.Log("Advert URL: " + url);
-        AVHouseAdInterface.OpenHouseAdUrl(url, slotIdReference);
     }
 
     void OnMouseUp()

@@ -72,6 +72,8 @@ public class HouseAdTest : SceneTest
         ad.isFullScreen = true;
         Tap("ad");
         Assert.False(ad.GetComponent<MeshRenderer>().enabled);
+        Assert.Equal(2, Count("Open URL: market://details?id=com.example.alpha"));
+        Assert.DoesNotContain("com.example.beta", printed.ToString());
     }
 
     [Fact]
