@@ -113,6 +113,7 @@ public class customControl : MonoBehaviour
                 break;
             case "Mirror":
                 useMirror = false;
+                raceCam.GameCameraSettings.CameraAngle = 0;
                 break;
         }
     }
@@ -280,7 +281,7 @@ public class customControl : MonoBehaviour
 
         if (useMirror)
         {
-            // The camera angle is not restored when the mirror button is released.
+            // triggerUpEvent turns the camera back to 0 when the mirror button is released.
             raceCam.GameCameraSettings.CameraAngle = 180;
         }
 

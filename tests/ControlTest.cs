@@ -91,6 +91,9 @@ public class ControlTest : SceneTest
         Down("Mirror");
         Frames(1);
         Assert.Equal(180, scene.raceCam.GameCameraSettings.CameraAngle);
+        Up("Mirror");
+        Frames(1);
+        Assert.Equal(0, scene.raceCam.GameCameraSettings.CameraAngle);
     }
 
     [Fact]
