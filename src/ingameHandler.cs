@@ -28,9 +28,7 @@ public class ingameHandler : MonoBehaviour
         }
         else
         {
-            // Adds the fixed step every frame, so the time counted follows frame rate, not real
-            // time.
-            countdown += Time.fixedDeltaTime;
+            countdown += Time.deltaTime;
         }
 	}
 }

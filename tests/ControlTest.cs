@@ -127,9 +127,9 @@ public class ControlTest : SceneTest
         scene.handler.interstitialTime = 1;
         Frames(1);
         Assert.Equal(1, Count("interstitial shown"));
-        Frames(59);
+        Frames(31);
         Assert.Equal(2, Count("interstitial shown"));
-        Frames(50);
+        Frames(32);
         Assert.Equal(3, Count("interstitial shown"));
     }
 }
